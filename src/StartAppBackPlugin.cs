@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class StartAppBackPlugin : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+        StartApp.StartAppWrapper.loadAd();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.GetKeyUp(KeyCode.Escape))
+        {
+            // Quits only when StartApp's back handler returns false for this object.
+            if (!StartApp.StartAppWrapper.onBackPressed(gameObject.name))
+            {
+                exit();
+            }
+        }
+    }
+
+    void exit()
+    {
+        Application.Quit();
+    }
+}
