@@ -51,14 +51,14 @@ public class roosterControllerBackup : MonoBehaviour {
     /// <summary>
     /// Static, so it survives scene reloads. Start resets it each run.
     /// </summary>
-    public static bool gameOver = false;
+    public static bool gameOver { get => RoosterController.gameOver; set => RoosterController.gameOver = value; }
 
     /// <summary>
     /// Shared with Spawner, which flips it on every platform spawn.
     /// </summary>
-    public static int platformSelect;
+    public static int platformSelect { get => RoosterController.platformSelect; set => RoosterController.platformSelect = value; }
 
-    public static float platformBackSpeed;
+    public static float platformBackSpeed { get => RoosterController.platformBackSpeed; set => RoosterController.platformBackSpeed = value; }
     void Start()
     {
 

@@ -46,15 +46,15 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 	/// Static, so its value carries over into the next run; Start flips it to pick the other first
 	/// platform each time.
 	/// </summary>
-	public static int platformSelect;
+	public static int platformSelect { get => RoosterController.platformSelect; set => RoosterController.platformSelect = value; }
 
 
 
-	public static float platformBackSpeed;
+	public static float platformBackSpeed { get => RoosterController.platformBackSpeed; set => RoosterController.platformBackSpeed = value; }
 	/// <summary>
 	/// Static flag also read outside this class; Start clears it so a restarted scene is playable.
 	/// </summary>
-	public static bool gameOver = false;
+	public static bool gameOver { get => RoosterController.gameOver; set => RoosterController.gameOver = value; }
 	private bool flying;
 	/// <summary>
 	/// Set by one swipe and cleared only when the touch ends, so one finger drag moves at most one
