@@ -57,7 +57,7 @@ public static class Program
                 Host.Frame();
                 return true;
             case "enter" when Scenes.Find("Spawner") is GameObject spawner:
-                var platform = Host.Objects.FirstOrDefault(o => o.tag == "platform" && o.activeInHierarchy);
+                var platform = GameObject.FindGameObjectWithTag("platform");
                 if (platform == null) return false;
                 Host.Contact(spawner, platform);
                 Host.Frame();
