@@ -218,7 +218,7 @@ public class RoosterController : MonoBehaviour {
                         }
                     }
                 }
-                if (touch.phase == TouchPhase.Ended)
+                if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                 {
                     oneMOve = false;
                 }
@@ -252,10 +252,6 @@ public class RoosterController : MonoBehaviour {
                     }
                     playerPosInt = -1;
                 }
-                else
-                {
-                    return;
-                }
             }
             if (Input.GetKeyDown(KeyCode.RightArrow))
             {
@@ -282,10 +278,6 @@ public class RoosterController : MonoBehaviour {
                         targetPosition = new Vector3(3, 60, -500);
                     }
                     playerPosInt = 1;
-                }
-                else
-                {
-                    return;
                 }
             }
             if (Input.GetKeyDown(KeyCode.UpArrow) && !flying)

@@ -92,7 +92,8 @@ public class roosterControllerBackup : MonoBehaviour {
         oneMOve = false;
     }
     /// <summary>
-    /// Allows one action per touch. It is set when a swipe acts and cleared when the touch ends.
+    /// Allows one action per touch. It is set when a swipe acts and cleared when the touch ends or
+    /// the next one begins, as FixedUpdate may miss a touch's last phase.
     /// </summary>
     bool oneMOve;
     /// <summary>
@@ -108,6 +109,7 @@ public class roosterControllerBackup : MonoBehaviour {
                 {
                     fp = touch.position;
                     lp = touch.position;
+                    oneMOve = false;
                 }
                 if(touch.phase==TouchPhase.Moved && !oneMOve)
                 {
@@ -183,7 +185,7 @@ public class roosterControllerBackup : MonoBehaviour {
                         anim.Play("jump");
                     }
                 }
-                if(touch.phase== TouchPhase.Ended)
+                if(touch.phase== TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                 {
                     oneMOve = false;
                 }
@@ -196,7 +198,7 @@ public class roosterControllerBackup : MonoBehaviour {
     }
     void Update()
     {
-        if(Input.GetKeyDown(KeyCode.LeftArrow))
+        if(!gameOver && Input.GetKeyDown(KeyCode.LeftArrow))
         {
             if(playerPosInt==1)
             {
@@ -222,12 +224,8 @@ public class roosterControllerBackup : MonoBehaviour {
                 }
                 playerPosInt = -1;
             }
-            else
-            {
-                return;
-            }
         }
-        if (Input.GetKeyDown(KeyCode.RightArrow))
+        if (!gameOver && Input.GetKeyDown(KeyCode.RightArrow))
         {
             if (playerPosInt == -1)
             {
@@ -253,22 +251,18 @@ public class roosterControllerBackup : MonoBehaviour {
                 }
                 playerPosInt = 1;
             }
-            else
-            {
-                return;
-            }
         }
-        if(Input.GetKeyDown(KeyCode.UpArrow) && !flying)
+        if(!gameOver && Input.GetKeyDown(KeyCode.UpArrow) && !flying)
         {
             anim.Play("jump");
         }
 
         // F and L switch flight on and off without a pickup.
-        if(Input.GetKeyDown(KeyCode.F))
+        if(!gameOver && Input.GetKeyDown(KeyCode.F))
         {
             Fly();
         }
-        if (Input.GetKeyDown(KeyCode.L))
+        if (!gameOver && Input.GetKeyDown(KeyCode.L))
         {
             Land();
         }

@@ -57,8 +57,8 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 	public static bool gameOver { get => RoosterController.gameOver; set => RoosterController.gameOver = value; }
 	private bool flying;
 	/// <summary>
-	/// Set by one swipe and cleared only when the touch ends, so one finger drag moves at most one
-	/// lane.
+	/// Set by one swipe and cleared when the touch ends or the next one begins (FixedUpdate may miss
+	/// a touch's last phase), so one finger drag moves at most one lane.
 	/// </summary>
 	private bool oneMOve;
 
@@ -106,6 +106,7 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 				{
 					 fp = touch.position;
 					 lp = touch.position;
+					 oneMOve = false;
 				}
 				if (touch.phase == TouchPhase.Moved && !oneMOve)
 				{
@@ -180,7 +181,7 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 					}
 
 				}
-				if (touch.phase == TouchPhase.Ended)
+				if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
 				{
 					oneMOve = false;
 					
@@ -197,7 +198,7 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(Input.GetKeyDown(KeyCode.LeftArrow)){
+		if(!gameOver && Input.GetKeyDown(KeyCode.LeftArrow)){
 			if ( playerPosInt == 1 ){
 				if(!flying){
 					targetPosition = new Vector3(0,50,-500);
@@ -214,14 +215,10 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 					targetPosition = new Vector3(-3,60,-500);
 				}
 				playerPosInt = -1;
-			}else{
-				// Returning here in the outer lane also skips the timer updates below for this
-				// frame.
-				return;
 			}
 		
 		}
-		if(Input.GetKeyDown(KeyCode.RightArrow)){
+		if(!gameOver && Input.GetKeyDown(KeyCode.RightArrow)){
 			if ( playerPosInt == -1 ){
 				if(!flying){
 					targetPosition = new Vector3(0,50,-500);
@@ -240,25 +237,23 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 					targetPosition = new Vector3(3,60,-500);
 				}
 				playerPosInt = 1;
-			}else{
-				return;
 			}
 		
 		}
 		
-		if(Input.GetKeyDown(KeyCode.UpArrow) && !flying){
+		if(!gameOver && Input.GetKeyDown(KeyCode.UpArrow) && !flying){
 			anim.Play("jump");
 	
 		}
 
 
 		// F and L force flight and landing from the keyboard.
-		if (Input.GetKeyDown (KeyCode.F)) {
+		if (!gameOver && Input.GetKeyDown (KeyCode.F)) {
 
 			Fly ();
 		}
 
-		if (Input.GetKeyDown (KeyCode.L)) {
+		if (!gameOver && Input.GetKeyDown (KeyCode.L)) {
 
 			Land ();
 		}

@@ -197,6 +197,13 @@ public class RunTests : GameTest
         hidden.SetActive(false);
         Play("enter");
         Assert.True(second.activeSelf && hidden.activeSelf);
+        foreach (var phase in new[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Canceled })
+        {
+            Input.touches = new[] { new Touch { phase = phase, position = new Vector2(phase == TouchPhase.Began ? 500 : 600, 1000) } };
+            Host.Frame();
+        }
+        Play("swipe -100 0", "wait 7");
+        Assert.Equal(0, PlayerAt.x, 1);
         Play("press RightArrow", "wait 7", "meet hurdle", "wait 1");
         Assert.Equal(3, PlayerAt.x, 1);
         Assert.Equal("death", Anim.state);
