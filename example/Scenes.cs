@@ -88,7 +88,7 @@ public static class Scenes
         Make("Body", player, tag: "Player").AddComponent<BoxCollider>();
         var mesh = Make("Mesh", player);
         mesh.AddComponent<SkinnedMeshRenderer>();
-        mesh.AddComponent<paredal>();
+        mesh.AddComponent<playerBlink>();
         Make("Magnet", player, tag: "Magnet");
 
         dynamic rooster = set == "backup" ? player.AddComponent<roosterControllerBackup>()

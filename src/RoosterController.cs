@@ -379,8 +379,8 @@ public class RoosterController : MonoBehaviour {
     }
 
     /// <summary>
-    /// A hurdle ends the run unless the shield is up or paredal.oparega is set. oparega is set for
-    /// two seconds after landing.
+    /// A hurdle ends the run unless the shield is up or playerBlink.invulnerable is set. invulnerable
+    /// is set for two seconds after landing.
     /// </summary>
     void OnCollisionEnter(Collision col)
     {
@@ -388,7 +388,7 @@ public class RoosterController : MonoBehaviour {
         {
             if (!shieldBool)
             {
-                if (!paredal.oparega)
+                if (!playerBlink.invulnerable)
                 {
                     gameOver = true;
                     anim.Play("death");
@@ -423,12 +423,12 @@ public class RoosterController : MonoBehaviour {
             Destroy(col.transform.gameObject);
             Fly();
         }
-        // Landing sets paredal.oparega. That makes paredal blink the mesh and makes
-        // OnCollisionEnter ignore hurdles. saiSha clears it 2 s later.
+        // Landing sets playerBlink.invulnerable. That makes playerBlink blink the mesh and makes
+        // OnCollisionEnter ignore hurdles. EndInvulnerability clears it 2 s later.
         if(col.transform.CompareTag("landTrig"))
         {
-            paredal.oparega=true;
-            Invoke("saiSha",2f);
+            playerBlink.invulnerable=true;
+            Invoke("EndInvulnerability",2f);
             Land();
         }
 
@@ -457,10 +457,10 @@ public class RoosterController : MonoBehaviour {
     /// <summary>
     /// Invoked by name from the landTrig branch.
     /// </summary>
-    void saiSha()
+    void EndInvulnerability()
     {
         
-        paredal.oparega=false;
+        playerBlink.invulnerable=false;
     }
 
 }

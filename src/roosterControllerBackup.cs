@@ -368,12 +368,12 @@ public class roosterControllerBackup : MonoBehaviour {
             Fly();
         }
         // For two seconds after landing, the first BoxCollider on this object or its children is
-        // off and paredal blinks the mesh. saiSha restores both.
+        // off and playerBlink blinks the mesh. EndInvulnerability restores both.
         if(col.transform.CompareTag("landTrig"))
         {
-            paredal.oparega=true;
+            playerBlink.invulnerable=true;
             GetComponentInChildren<BoxCollider>().enabled=false;
-            Invoke("saiSha",2f);
+            Invoke("EndInvulnerability",2f);
             Land();
         }
 
@@ -399,10 +399,10 @@ public class roosterControllerBackup : MonoBehaviour {
     /// <summary>
     /// Invoked by name from the landTrig branch, so renaming it breaks that call.
     /// </summary>
-    void saiSha()
+    void EndInvulnerability()
     {
         GetComponentInChildren<BoxCollider>().enabled = true;
-        paredal.oparega=false;
+        playerBlink.invulnerable=false;
     }
 
 }

@@ -342,11 +342,11 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 			Fly ();
 			}
 			if( col.transform.tag == "landTrig"){
-			paredal.oparega = true;
-			// The child collider stays off for 2 seconds after landing and saiSha turns it back
+			playerBlink.invulnerable = true;
+			// The child collider stays off for 2 seconds after landing and EndInvulnerability turns it back
 			// on.
 			GetComponentInChildren<BoxCollider>().enabled = false;
-			Invoke ("saiSha",2);
+			Invoke ("EndInvulnerability",2);
 			Land ();
 			}
 			if( col.transform.tag == "magnetCoin"){
@@ -369,9 +369,9 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 	/// <summary>
 	/// Called by Invoke two seconds after the landTrig pickup.
 	/// </summary>
-	void saiSha(){
+	void EndInvulnerability(){
 		GetComponentInChildren<BoxCollider>().enabled = true;
-		paredal.oparega = false;
+		playerBlink.invulnerable = false;
 	}
 
 }
