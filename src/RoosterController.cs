@@ -408,7 +408,7 @@ public class RoosterController : MonoBehaviour {
             Instantiate(coinParticles,col.transform.position,col.transform.rotation);
             aud.PlayOneShot(coinClip, 1f);
             coins += 1;
-            coinsTxt.text=string.Empty+coins;
+            coinsTxt.text=""+coins;
             TotalCoins++;
             // Saved on every coin, so the lifetime total is stored even if the game closes
             // mid-run.

@@ -193,8 +193,6 @@ public class roosterControllerBackup : MonoBehaviour {
         }
         // This runs even after game over, so the character settles on its last target.
         transform.position = Vector3.SmoothDamp(transform.position, targetPosition, ref velocity, smoothTime);
-
-        return;
     }
     void Update()
     {
@@ -358,7 +356,7 @@ public class roosterControllerBackup : MonoBehaviour {
             Instantiate(coinParticles,col.transform.position,col.transform.rotation);
             aud.PlayOneShot(coinClip, 1f);
             coins += 1;
-            coinsTxt.text=string.Empty+coins;
+            coinsTxt.text=""+coins;
             Destroy(col.transform.gameObject);
 
         }

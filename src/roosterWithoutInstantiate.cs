@@ -192,7 +192,6 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 		// Eases toward the target lane and height; smoothTime sets how slowly the player catches
 		// up.
 		transform.position = Vector3.SmoothDamp(transform.position,targetPosition,ref velocity,smoothTime);
-		return;
 	}
 	
 	// Update is called once per frame
@@ -294,11 +293,11 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 		anim.Play ("startFly");
 
 		if(playerPosInt == 0){
-			Instantiate (upCoinsMS,upCoinsMS.transform.  position,upCoinsMS.transform.  rotation);
+			Instantiate (upCoinsMS,upCoinsMS.transform.position,upCoinsMS.transform.rotation);
 		}else if(playerPosInt == 1){
-			Instantiate (upCoinsRS,upCoinsRS.transform.  position,upCoinsRS.transform.  rotation);
+			Instantiate (upCoinsRS,upCoinsRS.transform.position,upCoinsRS.transform.rotation);
 		} else{
-			Instantiate (upCoinsLS,upCoinsLS.transform.  position,upCoinsLS.transform.  rotation);
+			Instantiate (upCoinsLS,upCoinsLS.transform.position,upCoinsLS.transform.rotation);
 
 		}
 
