@@ -342,8 +342,8 @@ public class roosterWithoutInstantiate : MonoBehaviour {
 			}
 			if( col.transform.tag == "landTrig"){
 			playerBlink.invulnerable = true;
-			// The child collider stays off for 2 seconds after landing and EndInvulnerability turns it back
-			// on.
+			// The child collider stays off for 2 seconds after landing and EndInvulnerability turns it
+			// back on.
 			GetComponentInChildren<BoxCollider>().enabled = false;
 			Invoke ("EndInvulnerability",2);
 			Land ();
